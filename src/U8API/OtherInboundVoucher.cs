@@ -11,7 +11,7 @@ namespace U8API
         public static void QtrkAdd()
         {
             //创建登录对象
-            U8Login.clsLogin objLogin = new U8Login.clsLogin();
+            U8Login.clsLogin objLogin = PurchaseReceiptApi.Login();
             //创建业务对象
             UFIDA.U8.U8APIFramework.U8EnvContext businessContext = new UFIDA.U8.U8APIFramework.U8EnvContext();
             //登录环境变量的指定
