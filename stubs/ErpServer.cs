@@ -3,7 +3,7 @@
 // (unset: erp-data.json in the system's temp folder), read at each call and written after each
 // change: { "<kind>": [ { "Head": { "field": "text" }, "Body": [ { ... } ], "Audited": false } ] }.
 // Values are kept as text; blank values are not kept. A voucher's key is its head "id"
-// (PurchaseOrder: "poid").
+// (PurchaseOrder: "poid"), whose operations give a refusal back as text, not as an exception.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -68,9 +68,22 @@ namespace UFIDA.U8.U8APIFramework
                 case "PuStoreIn/CancelAudit":
                     SetAudited(Find(vouchers, keyField, Text(values.GetValueOrDefault("VouchId"))), false);
                     break;
+                case "PurchaseOrder/VoucherSave":
+                    result = Reason(() => values["curID"] = Convert.ToInt32(values.GetValueOrDefault("VoucherState")) == 1
+                        ? Add(vouchers, keyField, bos)
+                        : Update(vouchers, keyField, bos));
+                    break;
+                case "PurchaseOrder/ConfirmPO":
+                    result = Reason(() => SetAudited(Find(vouchers, keyField, Head(bos).GetValueOrDefault(keyField)), true));
+                    break;
+                case "PurchaseOrder/CancelconfirmPo":
+                    result = Reason(() => SetAudited(Find(vouchers, keyField, Head(bos).GetValueOrDefault(keyField)), false));
+                    break;
                 default:
                     throw new MomSysException("不支持的接口：" + address);
             }
+            if (result is string reason && reason.Length > 0)
+                return result;
             values["errMsg"] = "";
             File.WriteAllText(path, JsonSerializer.Serialize(store, JsonOptions));
             return result;
@@ -103,6 +116,20 @@ namespace UFIDA.U8.U8APIFramework
                 voucher.Head[field.Key] = field.Value;
             voucher.Body = Body(bos) ?? voucher.Body;
             return key;
+        }
+
+        /// <summary>Purchase orders give a refusal back as text: "" on success, else the reason.</summary>
+        private static string Reason(Action operation)
+        {
+            try
+            {
+                operation();
+                return "";
+            }
+            catch (MomBizException ex)
+            {
+                return ex.Message;
+            }
         }
 
         private static Voucher Find(List<Voucher> vouchers, string keyField, string key)
