@@ -68,6 +68,10 @@ namespace UFIDA.U8.U8APIFramework
                 case "PuStoreIn/CancelAudit":
                     SetAudited(Find(vouchers, keyField, Text(values.GetValueOrDefault("VouchId"))), false);
                     break;
+                case "PuStoreIn/Load":
+                    Load(vouchers, Text(values.GetValueOrDefault("sWhere")), bos);
+                    values["errMsg"] = "";
+                    return result;
                 case "PurchaseOrder/VoucherSave":
                     result = Reason(() => values["curID"] = Convert.ToInt32(values.GetValueOrDefault("VoucherState")) == 1
                         ? Add(vouchers, keyField, bos)
@@ -130,6 +134,33 @@ namespace UFIDA.U8.U8APIFramework
             {
                 return ex.Message;
             }
+        }
+
+        /// <summary>
+        /// Fills DomHead and domBody with the first voucher whose head holds the value that
+        /// sWhere ("field = value", the value bare, quoted or N-quoted) names.
+        /// </summary>
+        private static void Load(List<Voucher> vouchers, string where, Dictionary<string, BusinessObject> bos)
+        {
+            int equals = where.IndexOf('=');
+            string field = where.Substring(0, equals).Trim();
+            string value = where.Substring(equals + 1).Trim();
+            if (value.StartsWith("N'"))
+                value = value.Substring(1);
+            value = value.Trim('\'');
+            Voucher voucher = vouchers.FirstOrDefault(v => v.Head.GetValueOrDefault(field) == value)
+                ?? throw new MomBizException("单据不存在：" + where);
+            bos["DomHead"] = Rows(new List<Dictionary<string, string>> { voucher.Head });
+            bos["domBody"] = Rows(voucher.Body);
+        }
+
+        private static BusinessObject Rows(List<Dictionary<string, string>> rows)
+        {
+            BusinessObject bo = new BusinessObject { RowCount = rows.Count };
+            for (int i = 0; i < rows.Count; i++)
+                foreach (KeyValuePair<string, string> field in rows[i])
+                    bo[i][field.Key] = field.Value;
+            return bo;
         }
 
         private static Voucher Find(List<Voucher> vouchers, string keyField, string key)

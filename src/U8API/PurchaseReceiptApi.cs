@@ -1309,9 +1309,7 @@ namespace U8API
                 int iverifystate = Convert.ToInt32(DomHead1[0]["iverifystate"]);
                 int iswfcontrolled = Convert.ToInt32(DomHead1[0]["iswfcontrolled"]);
                 string cvenabbname = Convert.ToString(DomHead1[0]["cvenabbname"]);
-                // cbustype and csource are read with Convert.ToInt32, but the add methods write
-                // text into these fields.
-                int cbustype = Convert.ToInt32(DomHead1[0]["cbustype"]);
+                string cbustype = Convert.ToString(DomHead1[0]["cbustype"]);
                 string cmaker = Convert.ToString(DomHead1[0]["cmaker"]);
                 double iexchrate = Convert.ToDouble(DomHead1[0]["iexchrate"]);
                 string cexch_name = Convert.ToString(DomHead1[0]["cexch_name"]);
@@ -1321,7 +1319,7 @@ namespace U8API
                 string cvouchtype = Convert.ToString(DomHead1[0]["cvouchtype"]);
                 string cwhcode = Convert.ToString(DomHead1[0]["cwhcode"]);
                 int brdflag = Convert.ToInt32(DomHead1[0]["brdflag"]);
-                int csource = Convert.ToInt32(DomHead1[0]["csource"]);
+                string csource = Convert.ToString(DomHead1[0]["csource"]);
                 string iflowid = Convert.ToString(DomHead1[0]["iflowid"]);
                 string cflowname = Convert.ToString(DomHead1[0]["cflowname"]);
                 string csysbarcode = Convert.ToString(DomHead1[0]["csysbarcode"]);
