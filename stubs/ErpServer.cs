@@ -52,6 +52,7 @@ namespace UFIDA.U8.U8APIFramework
                 store[kind] = vouchers = new List<Voucher>();
 
             object result = true;
+            values["errMsg"] = "";
             switch (kind + "/" + parts[2])
             {
                 case "PuStoreIn/Add":
@@ -70,7 +71,6 @@ namespace UFIDA.U8.U8APIFramework
                     break;
                 case "PuStoreIn/Load":
                     Load(vouchers, Text(values.GetValueOrDefault("sWhere")), bos);
-                    values["errMsg"] = "";
                     return result;
                 case "PurchaseOrder/VoucherSave":
                     result = Reason(() => values["curID"] = Convert.ToInt32(values.GetValueOrDefault("VoucherState")) == 1
@@ -88,7 +88,6 @@ namespace UFIDA.U8.U8APIFramework
             }
             if (result is string reason && reason.Length > 0)
                 return result;
-            values["errMsg"] = "";
             File.WriteAllText(path, JsonSerializer.Serialize(store, JsonOptions));
             return result;
         }
