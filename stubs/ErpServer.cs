@@ -180,12 +180,12 @@ namespace UFIDA.U8.U8APIFramework
             return bos.TryGetValue("DomHead", out BusinessObject bo) && bo.RowCount > 0 ? Kept(bo[0]) : new Dictionary<string, string>();
         }
 
-        /// <summary>The body rows that hold a value, or null when no body rows are given.</summary>
+        /// <summary>The body rows as given, blank ones too, or null when no body rows are given.</summary>
         private static List<Dictionary<string, string>> Body(Dictionary<string, BusinessObject> bos)
         {
             if (!bos.TryGetValue("domBody", out BusinessObject bo) || bo.RowCount == 0)
                 return null;
-            return Enumerable.Range(0, bo.RowCount).Select(i => Kept(bo[i])).Where(row => row.Count > 0).ToList();
+            return Enumerable.Range(0, bo.RowCount).Select(i => Kept(bo[i])).ToList();
         }
 
         /// <summary>The row's values as text, blank ones left out.</summary>

@@ -15,6 +15,7 @@ namespace U8API.Tests
             var vouchers = Vouchers("otherin");
             Assert.Equal(2, vouchers.GetArrayLength());
             Assert.Equal("8", vouchers[1].GetProperty("Head").GetProperty("id").GetString());
+            Assert.Equal(1, vouchers[1].GetProperty("Body").GetArrayLength());
         }
     }
 }

@@ -28,6 +28,7 @@ namespace U8API.Tests
             var receipt = Vouchers("PuStoreIn")[1];
             Assert.Equal("1000154485", receipt.GetProperty("Head").GetProperty("id").GetString());
             Assert.Equal("WGRKD2203080001", receipt.GetProperty("Head").GetProperty("ccode").GetString());
+            Assert.Equal(1, receipt.GetProperty("Body").GetArrayLength());
             Assert.Equal("2001603644", receipt.GetProperty("Body")[0].GetProperty("cinvcode").GetString());
         }
 

@@ -99,9 +99,8 @@ namespace U8API
             //初始化表体参数
             UFIDA.U8.U8APIFramework.Parameter.BusinessObject dombody = broker.GetBoParam("domBody");
             //表体行数
-            dombody.RowCount = 10;
-            // Only row 0 of the ten body rows receives values here. Rows 1 to 9 are left as the
-            // broker created them.
+            dombody.RowCount = 1;
+            // The one body row, row 0, receives values here.
             dombody[0]["autoid"] = "";
             dombody[0]["cinvcode"] = "";
             dombody[0]["editprop"] = "";

@@ -155,9 +155,8 @@ namespace U8API
                 //API 采购入库+表体
                 // 设置BO参数  domBody:表体对象
                 BusinessObject domBody1 = objBroker.GetBoParam("domBody");
-                // The body is sized to ten rows, but only row 0 is filled below. Rows 1 to 9 keep
-                // whatever the broker gives them.
-                domBody1.RowCount = 10;
+                // The body is sized to the one row filled below.
+                domBody1.RowCount = 1;
                 // autoid and id in the body match the head id set above.
                 domBody1[0]["autoid"] = 1001323700;
                 domBody1[0]["id"] = 1000154467;
@@ -542,8 +541,8 @@ namespace U8API
                 //API 采购入库+表体
                 // 设置BO参数  domBody:表体对象
                 BusinessObject domBody1 = objBroker.GetBoParam("domBody");
-                // As in CGRKadd, ten body rows are declared but only row 0 is written.
-                domBody1.RowCount = 10;
+                // As in CGRKadd, one body row is declared and written.
+                domBody1.RowCount = 1;
                 domBody1[0]["autoid"] = "";
                 domBody1[0]["id"] = "";
                 domBody1[0]["cinvcode"] = "2001603644";
@@ -1040,7 +1039,7 @@ namespace U8API
                 // 设置BO参数  domBody:表体对象
                 BusinessObject domBody1 = objBroker.GetBoParam("domBody");
                 // Only row 0 is filled. Its autoid and id tie it to the stored body row and head.
-                domBody1.RowCount = 10;
+                domBody1.RowCount = 1;
                 domBody1[0]["autoid"] = "1001323717";
                 domBody1[0]["id"] = "1000154484";
                 domBody1[0]["cinvaddcode"] = "";

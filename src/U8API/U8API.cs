@@ -167,9 +167,8 @@ namespace U8API
 
 
             BusinessObject bo1 = broker.GetBoParam("domBody");
-            // RowCount is 10, but only row 0 is filled in here. Rows 1 to 9 keep whatever values
-            // GetBoParam created them with.
-            bo1.RowCount = 10;
+            // One body row, the only one filled in here.
+            bo1.RowCount = 1;
             bo1[0]["autoid"] = "";
             bo1[0]["id"] = "";
             bo1[0]["cinvcode"] = "2001603644";
@@ -482,8 +481,8 @@ namespace U8API
 
 
             BusinessObject bo1 = broker.GetBoParam("domBody");
-            // As with the receipt body, ten rows are allocated and only row 0 gets values.
-            bo1.RowCount = 10;
+            // As with the receipt body, one row is allocated and gets values.
+            bo1.RowCount = 1;
             bo1[0]["autoid"] = "";
             bo1[0]["cinvcode"] = "2001603644";
             bo1[0]["editprop"] = "A";

@@ -211,9 +211,8 @@ namespace U8APITest
                                                                                             //表头赋值
             //2.表体赋值
             UFIDA.U8.U8APIFramework.Parameter.BusinessObject bdbos = PoApiBroker.GetBoParam("domBody");
-            // Declares 10 body rows, but only row 0 is filled below. Rows 1 to 9 keep whatever the
-            // business object holds by default.
-            bdbos.RowCount = 10;                                            //输入的表体数据
+            // Declares the one body row filled below.
+            bdbos.RowCount = 1;                                             //输入的表体数据
             // Same integer as the header's "poid", which links the row to that header.
             bdbos[0]["id"] = 1000011115;                                //订单内码
             bdbos[0]["cinvcode"] = "1020001602";                            //存货编码
