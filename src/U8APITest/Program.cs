@@ -76,15 +76,13 @@ namespace U8APITest
             UFIDA.U8.U8APIFramework.Parameter.BusinessObject bzbos = PoApiBroker.GetBoParam("DomHead");      //代码片固定格式
             // RowCount must be set before rows are indexed. With 1, only index 0 exists.
             bzbos.RowCount = 1;
-            // The header id is an integer here. The body row repeats it under "id", while the
-            // body's "poid" holds the order number string.
+            // The header id is an integer here. The body row repeats it under "poid", which links
+            // the row to this header.
             bzbos[0]["poid"]= 1000011115;                                                    //订单id
             bzbos[0]["cbustype"] = "普通采购";                                              //业务类型
             // Parsed with the current thread culture. The text is in year-month-day order with a
             // time part.
             bzbos[0]["dpodate"] = Convert.ToDateTime("2022-02-08 00:00:00.000");             //单据日期
-            // The same order number is written to the body rows' "poid" below. Keep the two in
-            // step.
             bzbos[0]["cpoid"] = "PC220110370";                                              //单据号
             bzbos[0]["cvenabbname"] = "示例供应商";                                          //供应商简称
             bzbos[0]["cexch_name"] = "人民币";                                              //币种
@@ -213,8 +211,8 @@ namespace U8APITest
             UFIDA.U8.U8APIFramework.Parameter.BusinessObject bdbos = PoApiBroker.GetBoParam("domBody");
             // Declares the one body row filled below.
             bdbos.RowCount = 1;                                             //输入的表体数据
-            // Same integer as the header's "poid", which links the row to that header.
-            bdbos[0]["id"] = 1000011115;                                //订单内码
+            // The row's own id is left blank for the ERP to give.
+            bdbos[0]["id"] = "";                                        //订单明细内码
             bdbos[0]["cinvcode"] = "1020001602";                            //存货编码
             // Decimal parsed with the current culture. 11.0000000000 keeps a scale of ten decimal
             // places.
@@ -223,8 +221,8 @@ namespace U8APITest
             // "dplanarrdate".
             bdbos[0]["darrivedate"] = Convert.ToDateTime("2022-08-06 00:00:00.000");  //计划到货日期
             bdbos[0]["ipertaxrate"] = Convert.ToDecimal("13.000000");       //税率
-            // Order number string. It must equal the header's "cpoid", PC220110370.
-            bdbos[0]["poid"] = "PC220110370";                               //订单号
+            // Same integer as the header's "poid", which links the row to that header.
+            bdbos[0]["poid"] = 1000011115;                                  //订单id
             bdbos[0]["bgsp"] = 0;                                           //可用量控制
             // The edit flag "M" is sent as written.
             bdbos[0]["editprop"] = "M";                                     //M
