@@ -1610,11 +1610,12 @@ namespace U8API
             String DealDate = "2022-03-14";
             String sServerURL = "203.0.113.10";
             String cCust = "";
-            // On failure the object is released, yet it is still returned to the caller.
+            // On failure the object is released and null is returned in its place.
             if (!objLogin.Login(ref AccID, ref UserID, ref strYear, ref UserName, ref UserPwd, ref DealDate, ref sServerURL, ref cCust))
             {
                 System.Console.WriteLine("登陆失败，原因：" + objLogin.ShareString);
                 System.Runtime.InteropServices.Marshal.FinalReleaseComObject(objLogin);
+                return null;
             }
             return objLogin;
         }
@@ -1734,8 +1735,7 @@ namespace U8API
                             System.Console.WriteLine("异常原因：" + skMessage);
                         }
                     }
-                    // Only objBroker1 is released. The Load broker objBroker is not released on
-                    // either of these paths.
+                    // objBroker1 is released here; the Load broker objBroker after both paths.
                     objBroker1.Release();
                 }
                 else
@@ -1746,6 +1746,7 @@ namespace U8API
                     System.Console.WriteLine(bRetVal1.ToString() + errMsg);
                     objBroker1.Release();
                 }
+                objBroker.Release();
             }
         }
 

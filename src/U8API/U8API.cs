@@ -364,7 +364,8 @@ namespace U8API
             bo1[0]["citemcname"] = "";
             bo1[0]["cinvouchcode"] = "";
             bo1[0]["iinvsncount"] = "";
-
+            broker.Release();
+            Marshal.FinalReleaseComObject(loginCOM);
 
 
 
@@ -602,7 +603,7 @@ namespace U8API
             // When Invoke returns false, the details come from GetException and
             // GetExceptionString. When it returns true, the results come from GetReturnValue and
             // GetResult. Both branches end with Release, and the broker must not be used after
-            // that.
+            // that. The login object is freed after the broker.
             if (!broker.Invoke())
             {
                 // GetException can return null even when Invoke failed, so the type checks and the
@@ -644,8 +645,13 @@ namespace U8API
                 // VouchId was assigned null as an input above, and the value produced by the call
                 // is read back here under the same name.
                 string strReturnValue = broker.GetResult("VouchId") as String;
+                if (!success)
+                {
+                    Console.WriteLine(success.ToString() + errMsg);
+                }
                 broker.Release();
             }
+            Marshal.FinalReleaseComObject(loginCOM);
 
 
         }
@@ -654,7 +660,7 @@ namespace U8API
     {
         /// <summary>
         /// This creates the login COM object and logs in with fixed values. On failure it prints
-        /// the reason from ShareString and releases the object.
+        /// the reason from ShareString, releases the object and returns null.
         /// </summary>
         public static clsLogin Login()
         {
@@ -675,6 +681,7 @@ namespace U8API
             {
                 Console.WriteLine("登陆失败，原因：" + loginCOM.ShareString);
                 Marshal.FinalReleaseComObject(loginCOM);
+                return null;
             }
             return loginCOM;
         }
