@@ -36,14 +36,14 @@ namespace U8APITest
             string cAccId= "AS";
             string cUserId= "(default)@999";
             string cYear="2022";                                       //账套年份
-            string cSerial= "demo01";
-            string cLanguage= "YOUR_PASSWORD";
+            string cUserName= "demo01";
+            string cUserPwd= "YOUR_PASSWORD";
             string cLoginTime= "2022-03-11";                           //登录时间
             string cServerIP= "172.21.192.253";                        //服务器IP 地址
             string strErrRetrun = "";   
             bool isok;
             // On failure the reason is read from ShareString, not from strErrRetrun.
-            isok=u8Login.Login(ref cAccId, ref cUserId, ref cYear, ref cSerial, ref cLanguage, ref cLoginTime, ref cServerIP, ref strErrRetrun);
+            isok=u8Login.Login(ref cAccId, ref cUserId, ref cYear, ref cUserName, ref cUserPwd, ref cLoginTime, ref cServerIP, ref strErrRetrun);
             // Stop before any API context is built. Every later call needs a logged-in session.
             if(!isok)
             {
@@ -417,15 +417,15 @@ namespace U8APITest
             // here.
             string cUserId = "(default)@999";
             string cYear = "2022";                                       //账套年份
-            string cSerial = "demo01";
-            string cLanguage = "YOUR_PASSWORD";
+            string cUserName = "demo01";
+            string cUserPwd = "YOUR_PASSWORD";
             string cLoginTime = "2022-02-08";                           //登录时间
             string cServerIP = "172.21.192.253";                        //服务器IP 地址
             string strErrRetrun = "";                                      //返回信息
             bool isOK;
 
             // The sign-in values are passed by ref, so Login may change them.
-            isOK = u8Login0.Login(ref cAccId, ref cUserId, ref cYear, ref cSerial, ref cLanguage, ref cLoginTime, ref cServerIP, ref strErrRetrun);
+            isOK = u8Login0.Login(ref cAccId, ref cUserId, ref cYear, ref cUserName, ref cUserPwd, ref cLoginTime, ref cServerIP, ref strErrRetrun);
 
             if (!isOK)
             {
@@ -637,15 +637,15 @@ namespace U8APITest
             // Same login values as ConfirmPO, including the 2022-02-08 login date.
             string cUserId = "(default)@999";
             string cYear = "2022";                                       //账套年份
-            string cSerial = "demo01";
-            string cLanguage = "YOUR_PASSWORD";
+            string cUserName = "demo01";
+            string cUserPwd = "YOUR_PASSWORD";
             string cLoginTime = "2022-02-08";                           //登录时间
             string cServerIP = "172.21.192.253";                        //服务器IP 地址
             string strErrRetrun = "";                                      //返回信息
             bool isOK;
 
             // The sign-in values are passed by ref and may be rewritten by Login.
-            isOK = u8Login0.Login(ref cAccId, ref cUserId, ref cYear, ref cSerial, ref cLanguage, ref cLoginTime, ref cServerIP, ref strErrRetrun);
+            isOK = u8Login0.Login(ref cAccId, ref cUserId, ref cYear, ref cUserName, ref cUserPwd, ref cLoginTime, ref cServerIP, ref strErrRetrun);
 
             if (!isOK)
             {
