@@ -374,14 +374,13 @@ namespace U8APITest
                     }
 
 
-                    // The local is named Exception and hides the type name inside this block. It
-                    // holds the broker's error text.
-                    string Exception = PoApiBroker.GetExceptionString();
+                    // The broker's error text.
+                    string excepStr = PoApiBroker.GetExceptionString();
                     // Printed only when non-empty. This check runs for every non-null exception,
                     // whatever its type.
-                    if (Exception.Length != 0)
+                    if (excepStr.Length != 0)
                     {
-                        Console.WriteLine("异常原因：" + Exception);
+                        Console.WriteLine("异常原因：" + excepStr);
                     }
                 }
                 // Release runs on both branches, so the broker is freed whether the call succeeded
@@ -591,11 +590,10 @@ namespace U8APITest
                     }
 
 
-                    // A string local named Exception, scoped to this block.
-                    string Exception = apiBroker.GetExceptionString();
-                    if (Exception.Length != 0)
+                    string excepStr = apiBroker.GetExceptionString();
+                    if (excepStr.Length != 0)
                     {
-                        Console.WriteLine("异常原因：" + Exception);
+                        Console.WriteLine("异常原因：" + excepStr);
                     }
                 }
 
@@ -731,11 +729,10 @@ namespace U8APITest
                     }
 
 
-                    // A string local hiding the Exception type name inside this block.
-                    string Exception = apiBroker.GetExceptionString();
-                    if (Exception.Length != 0)
+                    string excepStr = apiBroker.GetExceptionString();
+                    if (excepStr.Length != 0)
                     {
-                        Console.WriteLine("异常原因：" + Exception);
+                        Console.WriteLine("异常原因：" + excepStr);
                     }
                 }
 
