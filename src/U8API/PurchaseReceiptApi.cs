@@ -1256,10 +1256,8 @@ namespace U8API
         /// </summary>
         public static void Load()
         {
-            clsLogin objLogin = new clsLogin();
             U8EnvContext envObj = new U8EnvContext();
-            // The session comes from PublicW.Login. The clsLogin created above is not passed to
-            // the broker.
+            // The session comes from PublicW.Login.
             envObj.U8Login = PublicW.Login();
             U8ApiAddress u8Api = new U8ApiAddress("U8API/PuStoreIn/Load");
             U8ApiBroker objBroker = new U8ApiBroker(u8Api, envObj);
@@ -1649,7 +1647,6 @@ namespace U8API
         /// </summary>
         public static void LoadToUpdate()
         {
-            clsLogin objLogin = new clsLogin();
             U8EnvContext envObj = new U8EnvContext();
             envObj.U8Login = PublicW.Login();
             U8ApiAddress u8Api = new U8ApiAddress("U8API/PuStoreIn/Load");
