@@ -17,9 +17,9 @@ namespace U8API
             //登录环境变量的指定
             businessContext.U8Login = objLogin;
             ////创建API地址对象
-            UFIDA.U8.U8APIFramework.U8ApiAddress op1 = new UFIDA.U8.U8APIFramework.U8ApiAddress("U8API/otherin/Add");
+            UFIDA.U8.U8APIFramework.U8ApiAddress address = new UFIDA.U8.U8APIFramework.U8ApiAddress("U8API/otherin/Add");
             //通讯代理封装了帐套/年度环境，使用该代理发起API请求时，所有请求将在该帐套环境下运行
-            UFIDA.U8.U8APIFramework.U8ApiBroker broker = new UFIDA.U8.U8APIFramework.U8ApiBroker(op1, businessContext);
+            UFIDA.U8.U8APIFramework.U8ApiBroker broker = new UFIDA.U8.U8APIFramework.U8ApiBroker(address, businessContext);
 
             // The voucher type code is passed to the service exactly as written. Changing it
             // changes which voucher type the add targets.
